@@ -65,9 +65,9 @@ namespace DisplayIP
             StringBuilder ips = new StringBuilder();
             foreach (NetworkInterface networkInterface in NetworkInterface.GetAllNetworkInterfaces())
             {
-                IPInterfaceProperties IPInterface = networkInterface.GetIPProperties();
+                IPInterfaceProperties ipInterfaceProperties = networkInterface.GetIPProperties();
                 //Ignoring loopback address in a machine and filtering for ipv4 addresses
-                foreach (IPAddressInformation address in IPInterface.UnicastAddresses)
+                foreach (IPAddressInformation address in ipInterfaceProperties.UnicastAddresses)
                 {
                     if (!address.Address.ToString().Contains(":") && !address.Address.ToString().Equals("127.0.0.1"))
                     {
